@@ -253,6 +253,9 @@ namespace sSitemapEditor
 		private SavedData getOptionsAndInithialValues()
 		{
 			var data = new SavedData();
+			data.LimitedImageExtensions = this.data.LimitedImageExtensions;
+			data.LimitedImageLocations = this.data.LimitedImageLocations;
+			data.ImageLocations = this.data.ImageLocations;
 
 			data.WebsiteUrl = validateUrlTextBox();
 			if (data.WebsiteUrl == null)

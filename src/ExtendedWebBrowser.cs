@@ -1,0 +1,57 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace sSitemapEditor
+{
+    /// <summary>
+    /// 新しいウィンドウを開く前にそのアドレスを通知するWebBrowser
+    /// </summary>
+    public class ExtendedWebBrowser : WebBrowser
+    {
+        // ステータスに最後に表示されたアドレス（新しいウィンドウのアドレス）
+        private string statusAddress = "";
+
+        /// <summary>
+        /// 新しいウィンドウを開く前に<see cref="WebBrowserExtendedNavigatingEventArgs"/>で発生する。
+        /// Cancelを設定するとウィンドウは開かない。
+        /// </summary>
+        public event EventHandler BeforeNewWindow;
+
+        /// <summary>
+        /// 読み込み完了後に戻る・進む・タイトルの変更を通知する
+        /// （Monoのブラウザはこれらの変更イベントを発生させないため）
+        /// </summary>
+        protected override void OnDocumentCompleted(WebBrowserDocumentCompletedEventArgs e)
+        {
+            base.OnDocumentCompleted(e);
+            OnCanGoBackChanged(EventArgs.Empty);
+            OnCanGoForwardChanged(EventArgs.Empty);
+            // DocumentTitleはDocumentを取得した後に読める
+            if (Document != null)
+            {
+                OnDocumentTitleChanged(EventArgs.Empty);
+            }
+        }
+
+        protected override void OnStatusTextChanged(EventArgs e)
+        {
+            statusAddress = StatusText;
+            base.OnStatusTextChanged(e);
+        }
+
+        protected override void OnNewWindow(CancelEventArgs e)
+        {
+            var args = new WebBrowserExtendedNavigatingEventArgs(statusAddress, "");
+            if (BeforeNewWindow != null)
+            {
+                BeforeNewWindow(this, args);
+            }
+            e.Cancel = args.Cancel;
+            if (!e.Cancel)
+            {
+                base.OnNewWindow(e);
+            }
+        }
+    }
+}
