@@ -254,7 +254,12 @@ namespace sSitemapEditor
         {
         	var uri = "http://help.example/ssitemapeditor/manual.html";
             try {
-                Process.Start(uri);
+                // Mono's shell execute does not open addresses, so xdg-open is asked directly.
+                if (Environment.OSVersion.Platform == PlatformID.Unix) {
+                    Process.Start("xdg-open", uri);
+                } else {
+                    Process.Start(uri);
+                }
             }
             catch (Exception) { }
         }

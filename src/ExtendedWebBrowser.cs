@@ -12,6 +12,9 @@ namespace sSitemapEditor
         // ステータスに最後に表示されたアドレス（新しいウィンドウのアドレス）
         private string statusAddress = "";
 
+        // 有効・無効の切り替え中か（Monoはその再描画でRefreshを呼ぶ）
+        private bool enabledChanging;
+
         /// <summary>
         /// 新しいウィンドウを開く前に<see cref="WebBrowserExtendedNavigatingEventArgs"/>で発生する。
         /// Cancelを設定するとウィンドウは開かない。
@@ -31,6 +34,30 @@ namespace sSitemapEditor
             if (Document != null)
             {
                 OnDocumentTitleChanged(EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// モーダルダイアログの表示で無効・有効が切り替わってもページを再読み込みしない
+        /// </summary>
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            enabledChanging = true;
+            try
+            {
+                base.OnEnabledChanged(e);
+            }
+            finally
+            {
+                enabledChanging = false;
+            }
+        }
+
+        public override void Refresh()
+        {
+            if (!enabledChanging)
+            {
+                base.Refresh();
             }
         }
 

@@ -173,8 +173,8 @@ namespace sSitemapEditor
 		/// <returns>URLの配列</returns>
 		public string[] GetDisplayPageUrlArray()
 		{
-			// A disabled image list counts as empty, whatever rows it still holds.
-			if (!imageListView.Enabled)
+			// With images off the image list counts as empty, whatever rows it still holds.
+			if (!Data.ImageChecked)
 			{
 				return new string[0];
 			}
@@ -190,7 +190,7 @@ namespace sSitemapEditor
 		/// <returns>URLの配列</returns>
 		public string[] GetImageUrlArray()
 		{
-			if (!imageListView.Enabled)
+			if (!Data.ImageChecked)
 			{
 				return new string[0];
 			}

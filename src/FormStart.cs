@@ -179,11 +179,12 @@ namespace sSitemapEditor
 			unregisterHrefCollection.Clear();
 
 			// On invalid options the buttons have already been reset by showErrorMessage.
-			data = getOptionsAndInithialValues();
-			if (data == null)
+			var options = getOptionsAndInithialValues();
+			if (options == null)
 			{
 				return;
 			}
+			data = options;
 
 			var authority = DownloadUri.ToDomain(websiteUrl);
 			this.Cursor = Cursors.AppStarting;
@@ -895,11 +896,12 @@ namespace sSitemapEditor
 			// synchronously, so editing can begin without a crawl.
 			if (webAttributesCollection.Count == 0)
 			{
-				data = getOptionsAndInithialValues();
-				if (data == null)
+				var options = getOptionsAndInithialValues();
+				if (options == null)
 				{
 					return;
 				}
+				data = options;
 
 				var authority = DownloadUri.ToDomain(websiteUrl);
 				if (robotsExclusion == null)

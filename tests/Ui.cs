@@ -32,7 +32,7 @@ static class Ui
         thread.SetApartmentState(ApartmentState.STA);
         thread.IsBackground = true;
         thread.Start();
-        ready.WaitOne();
+        if (!ready.WaitOne(TimeSpan.FromSeconds(60))) throw new TimeoutException("the UI thread did not start");
         invoker = control;
         Do(() => sSitemapEditor.Program.mainApplicationContext = new ApplicationContext());
     }
