@@ -15,6 +15,9 @@ namespace sSitemapEditor
         // 有効・無効の切り替え中か（Monoはその再描画でRefreshを呼ぶ）
         private bool enabledChanging;
 
+        // 読み込み完了まで通知を待たせているNavigatedの引数
+        private WebBrowserNavigatedEventArgs navigated;
+
         /// <summary>
         /// 新しいウィンドウを開く前に<see cref="WebBrowserExtendedNavigatingEventArgs"/>で発生する。
         /// Cancelを設定するとウィンドウは開かない。
@@ -22,11 +25,25 @@ namespace sSitemapEditor
         public event EventHandler BeforeNewWindow;
 
         /// <summary>
-        /// 読み込み完了後に戻る・進む・タイトルの変更を通知する
+        /// Monoのブラウザは読み込み完了までDocumentがnullなので、Navigatedは読み込み完了時に通知する
+        /// </summary>
+        protected override void OnNavigated(WebBrowserNavigatedEventArgs e)
+        {
+            navigated = e;
+        }
+
+        /// <summary>
+        /// 待たせていたNavigatedを通知し、読み込み完了後に戻る・進む・タイトルの変更を通知する
         /// （Monoのブラウザはこれらの変更イベントを発生させないため）
         /// </summary>
         protected override void OnDocumentCompleted(WebBrowserDocumentCompletedEventArgs e)
         {
+            if (navigated != null)
+            {
+                var args = navigated;
+                navigated = null;
+                base.OnNavigated(args);
+            }
             base.OnDocumentCompleted(e);
             OnCanGoBackChanged(EventArgs.Empty);
             OnCanGoForwardChanged(EventArgs.Empty);

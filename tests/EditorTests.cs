@@ -465,4 +465,44 @@ public class EditorTests
         Assert.Equal(got + ",2000-01-01,2000-01-01,2000-01-01", lastmods());
         Ui.CloseAll();
     }
+    [Fact]
+    public void ImportReplacesTheRowsWithTheSitemapsAfterAskingForTheWebsiteUrl()
+    {
+        var path = Tmp(".xml");
+        File.WriteAllText(path, "<urlset xmlns=\"http://www.sitemaps.org/schemas/sitemap/0.9\"><url><loc>" + U("/site/c.html") +
+            "</loc><priority>0.8</priority></url></urlset>");
+        var editor = Open(NewData("/site/index.html", "/site/a.html"));
+        Ui.Click(editor, "importToolStripMenuItem_Click");
+        Ui.AnswerFile(path);
+        Ui.Close(Ui.WaitForm<InputUrlDialog>(), DialogResult.OK);
+        Ui.WaitFor(() => Control<ListView>(editor, "webListView").Items.Count == 1);
+        Assert.Equal(new[] { "/site/c.html|||0.8" }, Rows(editor));
+        Ui.CloseAll();
+        File.Delete(path);
+    }
+
+    [Fact]
+    public void HelpMenuOpensTheManualAndTheAboutBox()
+    {
+        var dir = Tmp("");
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$@\" > '" + dir + "/args'\n");
+        System.Diagnostics.Process.Start("chmod", "+x " + dir + "/xdg-open").WaitForExit();
+        var oldPath = Environment.GetEnvironmentVariable("PATH");
+        Environment.SetEnvironmentVariable("PATH", dir + ":" + oldPath);
+        var editor = Open(NewData("/site/index.html"));
+        try
+        {
+            Ui.Click(editor, "viewHelpToolStripMenuItem_Click");
+            Ui.WaitFor(() => File.Exists(dir + "/args") && File.ReadAllText(dir + "/args").Contains("manual.html"));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("PATH", oldPath);
+        }
+        Ui.Click(editor, "aboutToolStripMenuItem_Click");
+        Ui.Close(Ui.WaitForm<AboutDialog>(), DialogResult.OK);
+        Ui.CloseAll();
+        Directory.Delete(dir, true);
+    }
 }
