@@ -484,25 +484,10 @@ public class EditorTests
     [Fact]
     public void HelpMenuOpensTheManualAndTheAboutBox()
     {
-        var dir = Tmp("");
-        Directory.CreateDirectory(dir);
-        File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$@\" > '" + dir + "/args'\n");
-        System.Diagnostics.Process.Start("chmod", "+x " + dir + "/xdg-open").WaitForExit();
-        var oldPath = Environment.GetEnvironmentVariable("PATH");
-        Environment.SetEnvironmentVariable("PATH", dir + ":" + oldPath);
         var editor = Open(NewData("/site/index.html"));
-        try
-        {
-            Ui.Click(editor, "viewHelpToolStripMenuItem_Click");
-            Ui.WaitFor(() => File.Exists(dir + "/args") && File.ReadAllText(dir + "/args").Contains("manual.html"));
-        }
-        finally
-        {
-            Environment.SetEnvironmentVariable("PATH", oldPath);
-        }
+        Assert.Equal("http://help.example/ssitemapeditor/manual.html", Ui.OpenedAddress(editor, "viewHelpToolStripMenuItem_Click"));
         Ui.Click(editor, "aboutToolStripMenuItem_Click");
         Ui.Close(Ui.WaitForm<AboutDialog>(), DialogResult.OK);
         Ui.CloseAll();
-        Directory.Delete(dir, true);
     }
 }

@@ -221,25 +221,8 @@ public class StartWindowTests
     [Fact]
     public void HelpOpensTheManualAddressAndAboutShowsNameAndVersion()
     {
-        var dir = Path.Combine(Path.GetTempPath(), "start-open-" + Guid.NewGuid());
-        Directory.CreateDirectory(dir);
-        var log = Path.Combine(dir, "args");
-        var script = Path.Combine(dir, "xdg-open");
-        File.WriteAllText(script, "#!/bin/sh\necho \"$@\" > '" + log + "'\n");
-        System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
-        var oldPath = Environment.GetEnvironmentVariable("PATH");
-        Environment.SetEnvironmentVariable("PATH", dir + ":" + oldPath);
         var start = Open("");
-        try
-        {
-            Ui.Click(start, "viewHelpToolStripMenuItem_Click");
-            Ui.WaitFor(() => File.Exists(log) && File.ReadAllText(log).Length > 0);
-            Assert.Equal("http://help.example/ssitemapeditor/manual.html", File.ReadAllText(log).Trim());
-        }
-        finally
-        {
-            Environment.SetEnvironmentVariable("PATH", oldPath);
-        }
+        Assert.Equal("http://help.example/ssitemapeditor/manual.html", Ui.OpenedAddress(start, "viewHelpToolStripMenuItem_Click"));
 
         Ui.Click(start, "aboutToolStripMenuItem_Click");
         var about = Ui.WaitForm<AboutDialog>();
@@ -248,7 +231,6 @@ public class StartWindowTests
             typeof(FormMain).Assembly, typeof(System.Reflection.AssemblyInformationalVersionAttribute))).InformationalVersion, Ui.Do(() => C<Label>(about, "versionLabel").Text));
         Ui.Close(about, DialogResult.OK);
         Ui.CloseAll();
-        Directory.Delete(dir, true);
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -142,6 +143,32 @@ static class Ui
     {
         Do(() => dialog.DialogResult = result);
         WaitFor(() => !dialog.Visible);
+    }
+
+    /// <summary>
+    /// Clicks a handler that asks the system to open an address, with a stand-in xdg-open first on
+    /// PATH, and returns the address it was given.
+    /// </summary>
+    public static string OpenedAddress(object form, string handler)
+    {
+        var dir = Path.Combine(Path.GetTempPath(), "open-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        var log = Path.Combine(dir, "args");
+        File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$@\" > '" + log + "'\n");
+        System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(dir, "xdg-open")).WaitForExit();
+        var oldPath = Environment.GetEnvironmentVariable("PATH");
+        Environment.SetEnvironmentVariable("PATH", dir + ":" + oldPath);
+        try
+        {
+            Click(form, handler);
+            WaitFor(() => File.Exists(log) && File.ReadAllText(log).Length > 0);
+            return File.ReadAllText(log).Trim();
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("PATH", oldPath);
+            Directory.Delete(dir, true);
+        }
     }
 
     /// <summary>Opens the editor on the data as the start window does after opening a saved file.</summary>
