@@ -97,7 +97,7 @@ namespace sSitemapEditor
             // 
             this.websiteLabel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.websiteLabel.AutoEllipsis = true;
+            this.websiteLabel.AutoSize = true;
             this.websiteLabel.Location = new System.Drawing.Point(12, 12);
             this.websiteLabel.Name = "websiteLabel";
             this.websiteLabel.Size = new System.Drawing.Size(360, 12);
