@@ -3367,7 +3367,9 @@ namespace sSitemapEditor
 		/// </summary>
 		private void licenseTextBox_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)
 		{
-			if (e.Data.GetDataPresent("UniformResourceLocator"))
+			// Mono's X11 drop target offers a dragged URL as text only.
+			if (e.Data.GetDataPresent("UniformResourceLocator") ||
+				(Environment.OSVersion.Platform == PlatformID.Unix && e.Data.GetDataPresent(DataFormats.Text)))
 			{
 				e.Effect = DragDropEffects.Link;
 				return;

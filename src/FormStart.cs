@@ -953,7 +953,9 @@ namespace sSitemapEditor
 
 		private void urlTextBox_DragEnter(object sender, DragEventArgs e)
 		{
-			if (e.Data.GetDataPresent("UniformResourceLocator"))
+			// Mono's X11 drop target offers a dragged URL as text only.
+			if (e.Data.GetDataPresent("UniformResourceLocator") ||
+				(Environment.OSVersion.Platform == PlatformID.Unix && e.Data.GetDataPresent(DataFormats.Text)))
 			{
 				e.Effect = DragDropEffects.Link;
 			}
@@ -1065,7 +1067,9 @@ namespace sSitemapEditor
 
 		private void licenseTextBox_DragEnter(object sender, DragEventArgs e)
 		{
-			if (e.Data.GetDataPresent("UniformResourceLocator"))
+			// Mono's X11 drop target offers a dragged URL as text only.
+			if (e.Data.GetDataPresent("UniformResourceLocator") ||
+				(Environment.OSVersion.Platform == PlatformID.Unix && e.Data.GetDataPresent(DataFormats.Text)))
 			{
 				e.Effect = DragDropEffects.Link;
 			}

@@ -211,9 +211,6 @@ public class BrowserTests
             Enter(editor, edit[1]);
         }
         Assert.All(Rows(editor, "imageListView"), r => Assert.Equal(new[] { "Cap", "Tokyo", "Tt", "http://example.com/l1" }, r.Skip(2)));
-        Ui.Do(() => Ui.Call(editor, "licenseTextBox_DragDrop", editor, new DragEventArgs(
-            new DataObject(DataFormats.Text, "http://example.com/l2"), 0, 0, 0, DragDropEffects.Link, DragDropEffects.Link)));
-        Assert.All(Rows(editor, "imageListView"), r => Assert.Equal("http://example.com/l2", r[5]));
 
         // 削除 removes the selected row; its confirmation box does not reload the page shown.
         Select(editor, "imageListView", 1, U("img/a.png"));
@@ -223,6 +220,35 @@ public class BrowserTests
         Ui.WaitFor(() => List(editor, "imageListView").Items.Count == 1);
         Assert.Equal(U("img/x.png"), Rows(editor, "imageListView")[0][1]);
         Assert.Equal(loads, Gets(U("img/a.png")));
+        Ui.CloseAll();
+    }
+
+    /// <summary>Drags text onto a box, as Mono's X11 drop target hands a dragged URL over, and drops
+    /// it there when DragEnter takes it; returns the effect DragEnter gave.</summary>
+    static DragDropEffects Drop(Form form, string box, string text)
+    {
+        return Ui.Do(() =>
+        {
+            var e = new DragEventArgs(new DataObject(DataFormats.Text, text), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+            Ui.Call(form, box + "_DragEnter", form, e);
+            if (e.Effect == DragDropEffects.Link) Ui.Call(form, box + "_DragDrop", form, e);
+            return e.Effect;
+        });
+    }
+
+    [Fact]
+    public void S1_E20_UrlTextDroppedOnTheLicenceBoxOrTheStartWindowsUrlBoxIsTaken()
+    {
+        var editor = Ui.OpenEditor(Data(true, new[] { "index.html" }, "index.html", "img/a.png", "index.html", "img/b.png"));
+        Shown(editor, U("index.html"));
+        Select(editor, "imageListView", 1, U("img/a.png"), U("img/b.png"));
+        Assert.Equal(DragDropEffects.Link, Drop(editor, "licenseTextBox", "http://example.com/l2"));
+        Assert.All(Rows(editor, "imageListView"), r => Assert.Equal("http://example.com/l2", r[5]));
+        Ui.CloseAll();
+
+        var start = Ui.Do(() => { var form = new FormStart(); form.Show(); return form; });
+        Assert.Equal(DragDropEffects.Link, Drop(start, "urlTextBox", U("a.html")));
+        Assert.Equal(U("a.html"), Text(start, "urlTextBox"));
         Ui.CloseAll();
     }
 
