@@ -4744,6 +4744,7 @@ namespace sSitemapEditor
 						this.splitContainer2.SplitterDistance;
 					break;
 			}
+			Properties.Settings.Default.SplitterDistance1 = this.splitContainer1.SplitterDistance;
 
 			//-----リストビュー項目の列の幅を保存-----
 			Properties.Settings.Default.WebColumnWidth0 = this.webListView.Columns[0].Width;

@@ -13,6 +13,7 @@ public class SettingsTests
         Ui.Do(() =>
         {
             editor.Size = new Size(811, 633);
+            Ui.Get<SplitContainer>(editor, "splitContainer1").SplitterDistance = 222;
             Ui.Get<ListView>(editor, "webListView").Columns[0].Width = 123;
             Ui.Get<ListView>(editor, "imageListView").Columns[5].Width = 77;
             editor.Close();
@@ -22,6 +23,7 @@ public class SettingsTests
         var next = Ui.OpenEditor(new SavedData { WebsiteUrl = data.WebsiteUrl });
         Assert.Equal(new Size(811, 633), Ui.Do(() => next.Size));
         Assert.Equal(FormWindowState.Normal, Ui.Do(() => next.WindowState));
+        Assert.Equal(222, Ui.Do(() => Ui.Get<SplitContainer>(next, "splitContainer1").SplitterDistance));
         Assert.Equal(123, Ui.Do(() => Ui.Get<ListView>(next, "webListView").Columns[0].Width));
         Assert.Equal(77, Ui.Do(() => Ui.Get<ListView>(next, "imageListView").Columns[5].Width));
         Ui.CloseAll();
