@@ -177,6 +177,7 @@ namespace sSitemapEditor
 			imageAttributesCollection.Clear();
 			headersCollection.Clear();
 			unregisterHrefCollection.Clear();
+			registeredImageUrlColection.Clear();
 
 			// On invalid options the buttons have already been reset by showErrorMessage.
 			var options = getOptionsAndInithialValues();

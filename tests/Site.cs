@@ -67,6 +67,8 @@ class Site : IDisposable
         }
     }
 
+    public void Remove(string path) { lock (pages) pages.Remove(path); }
+
     public bool WasRequested(string path)
     {
         foreach (var r in Requests) if (r.EndsWith(" " + path)) return true;

@@ -73,6 +73,21 @@ public class StartWindowTests
     }
 
     [Fact]
+    public void ASecondStartChecksTheImagesAgain()
+    {
+        Site.Shared.Add("/again/index.html", Site.Html("Again", "<img src=\"logo.png\" alt=\"Logo\">"));
+        Site.Shared.Add("/again/logo.png", "image/png", "png");
+        var start = Open(Site.Shared.Url("/again/index.html"));
+        Ui.Do(() => C<CheckBox>(start, "imageCheckBox").Checked = true);
+        Crawl(start);
+        Assert.Single(Images(start));
+        Site.Shared.Remove("/again/logo.png");
+        Crawl(start);
+        Assert.Empty(Images(start));
+        Ui.CloseAll();
+    }
+
+    [Fact]
     public void BadUrlOrOptionShowsItsMessageAndStops()
     {
         var start = Open("");
