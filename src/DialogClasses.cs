@@ -47,7 +47,7 @@ namespace sSitemapEditor
             
             try
             {
-                fs = new FileStream(path, FileMode.Open);
+                fs = new FileStream(path, FileMode.Open, FileAccess.Read);
                 var xrs = new XmlReaderSettings();
                 xrs.IgnoreComments = true;
                 xrs.IgnoreWhitespace = true;
@@ -169,8 +169,8 @@ namespace sSitemapEditor
             var url = dic.Key;
             var inputUrlDialog = new InputUrlDialog();
             inputUrlDialog.Url = url;
-            // Cancelling the dialog returns null without disposing it.
             if (inputUrlDialog.ShowDialog() != DialogResult.OK) {
+                inputUrlDialog.Dispose();
                 return null;
             }
             data.WebsiteUrl = inputUrlDialog.Url;

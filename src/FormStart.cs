@@ -178,6 +178,7 @@ namespace sSitemapEditor
 			headersCollection.Clear();
 			unregisterHrefCollection.Clear();
 			registeredImageUrlColection.Clear();
+			canceled = false;
 
 			// On invalid options the buttons have already been reset by showErrorMessage.
 			var options = getOptionsAndInithialValues();
@@ -391,6 +392,13 @@ namespace sSitemapEditor
 				{
 					return;
 				}
+			}
+
+			// Abort pressed after the page's last check has only set the flag.
+			if (canceled)
+			{
+				setControlCanceled();
+				return;
 			}
 
 			if (headersCollection.Count > 0)
@@ -781,8 +789,8 @@ namespace sSitemapEditor
 				}
 			}
 
-			attributes.Changefreq = changefreqCheckBox.Checked ? changefreqComboBox.Text : "";
-			attributes.Priority = priorityCheckBox.Checked ? priorityComboBox.Text : "";
+			attributes.Changefreq = changefreqCheckBox.Checked ? data.Changefreq : "";
+			attributes.Priority = priorityCheckBox.Checked ? data.Priority : "";
 
 			webAttributesCollection.Add(loc, attributes);
 		}

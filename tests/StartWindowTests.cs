@@ -118,6 +118,9 @@ public class StartWindowTests
             Assert.Equal("", Ui.Do(() => Status(start)));
         }
         Assert.Equal(requests, Site.Shared.Requests.Count);
+        // A refused start leaves the options that 高速化 edits in place.
+        Ui.Click(start, "acceleratorToolStripMenuItem_Click");
+        Ui.Close(Ui.WaitForm<AcceeleratorDialog>(), DialogResult.Cancel);
         Ui.CloseAll();
     }
 
@@ -187,9 +190,12 @@ public class StartWindowTests
             "<url><loc>" + U("index.html") + "</loc><image:image><image:loc>" + U("img/a.png") + "</image:loc></image:image></url>" +
             "<url><loc>" + U("c.html") + "</loc></url><url><loc>" + U("a.html") + "</loc></url></urlset>");
         var start = Open("");
+        // The sitemap is read while another program has it open for reading.
+        var reader = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
         Ui.Click(start, "importToolStripMenuItem_Click");
         Ui.AnswerFile(path);
         var dialog = Ui.WaitForm<InputUrlDialog>();
+        reader.Dispose();
         var box = Ui.Do(() => C<TextBox>(dialog, "urlTextBox"));
         Assert.Equal(U("a.html"), Ui.Do(() => box.Text));
         Ui.Do(() => box.Text = "ftp://x");
