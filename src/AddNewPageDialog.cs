@@ -291,6 +291,13 @@ namespace sSitemapEditor
                 }
             }
 
+            // 最後の確認の後に中断された場合
+            if (this.canceled)
+            {
+                this.setControlCanceled();
+                return;
+            }
+
             // Pages are crawled one at a time: each completed download starts the next queued
             // header, and the dialog closes with OK only once the queue is empty.
             if (this.headersCollection.Count > 0)
@@ -797,6 +804,13 @@ namespace sSitemapEditor
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            // 解析中に閉じられた場合も、ダウンロードを中止して解放する
+            if (disposing && this.downloadClient != null)
+            {
+                this.downloadClient.DownloadDataCompleted -= downloadClient_DownloadDataCompleted;
+                this.downloadClient.CancelAsync();
+                this.downloadClient.Dispose();
             }
             base.Dispose(disposing);
         }

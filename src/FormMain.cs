@@ -350,7 +350,7 @@ namespace sSitemapEditor
 				option.Changefreq = item.SubItems[2].Text;
 				option.Priority = item.SubItems[3].Text;
 
-				webAttributesCollection.Add(url, option);
+				webAttributesCollection[url] = option;
 			}
 
 			// URLをキーにして画像の属性を分類する
@@ -620,8 +620,6 @@ namespace sSitemapEditor
 			}
 
 			string fileName = importFileDialog.FileName;
-			// An import has no .sse file yet, so the next Save asks for a name.
-			this.SaveFileName = null;
 			this.Cursor = Cursors.WaitCursor;
 			SavedData data = FileMenu.Import(fileName);
 			if (data == null)
@@ -629,6 +627,8 @@ namespace sSitemapEditor
 				this.Cursor = Cursors.Default;
 				return;
 			}
+			// An import has no .sse file yet, so the next Save asks for a name.
+			this.SaveFileName = null;
 
 			this.Data = data;
 			initializeControls();
@@ -688,7 +688,7 @@ namespace sSitemapEditor
 			this.Cursor = Cursors.WaitCursor;
 
 			// The lists own the rows while editing. Data's collections are rebuilt from them just
-			// before the save. Adding a duplicate URL throws here, outside the try block.
+			// before the save. Of rows sharing a URL, e.g. after excluding a query, the last is kept.
 			Data.WebAttributesCollection.Clear();
 			foreach (ListViewItem item in webListView.Items)
 			{
@@ -699,7 +699,7 @@ namespace sSitemapEditor
 				option.Changefreq = item.SubItems[2].Text;
 				option.Priority = item.SubItems[3].Text;
 
-				Data.WebAttributesCollection.Add(loc, option);
+				Data.WebAttributesCollection[loc] = option;
 			}
 
 			Data.ImageAttributesCollection.Clear();
@@ -1521,10 +1521,11 @@ namespace sSitemapEditor
 			DialogResult dialogResult = excludeQueryDialog.ShowDialog();
 			if (dialogResult == DialogResult.Cancel)
 			{
+				excludeQueryDialog.Dispose();
 				return;
 			}
 
-			// The dialog's controls are read before Dispose. Cancel returns without disposing it.
+			// The dialog's controls are read before Dispose.
 			this.Query.All = excludeQueryDialog.allRadioButton.Checked;
 			this.Query.Parameters = excludeQueryDialog.parametersTextBox.Text;
 
@@ -3470,8 +3471,8 @@ namespace sSitemapEditor
 		/// </summary>
 		private void reloadToolStripButton_Click(object sender, EventArgs e)
 		{
-			// The browser URL is compared with the about:blank string.
-			if (!this.extendedWebBrowser1.Url.Equals(BLANK))
+			// The browser URL is compared with the about:blank string; before the first load there is none.
+			if (this.extendedWebBrowser1.Url != null && !this.extendedWebBrowser1.Url.Equals(BLANK))
 			{
 				this.extendedWebBrowser1.Refresh();
 			}
@@ -3635,11 +3636,16 @@ namespace sSitemapEditor
 			try
 			{
 				// The handler awaits here, so the user can keep working, and the page may change
-				// before the check resumes. The reason is set only after the await returns.
+				// before the check resumes. The reason is set only after the await returns, and
+				// only while the same page is shown.
 				headers = await WebHeaders.GetHeadersAsync(new Uri(address));
 			}
 			catch (Exception)
 			{
+				if (this.extendedWebBrowser1.Url != uri)
+				{
+					return;
+				}
 				this.clearWebSelectedItems();
 
 				reason = NoRegistrationReason.InvalidURL;
@@ -3649,6 +3655,12 @@ namespace sSitemapEditor
 			finally
 			{
 				this.Cursor = Cursors.Default;
+			}
+
+			// 判定中に別のページへ移った場合は、そのページの判定に任せる
+			if (this.extendedWebBrowser1.Url != uri)
+			{
+				return;
 			}
 
 			// コンテント種類がテキストのページならウェブページ
@@ -4543,6 +4555,7 @@ namespace sSitemapEditor
 
 						if (result != DialogResult.Ignore)
 						{
+							dialog.Dispose();
 							return;
 						}
 

@@ -107,8 +107,8 @@ namespace sSitemapEditor
 
         private void reloadToolStripButton_Click(object sender, EventArgs e)
         {
-            // A blank page is not reloaded.
-            if (!extendedWebBrowser1.Url.Equals("about:blank"))
+            // A blank page, or none before the first load, is not reloaded.
+            if (extendedWebBrowser1.Url != null && !extendedWebBrowser1.Url.Equals("about:blank"))
             {
                 extendedWebBrowser1.Refresh();
             }

@@ -189,7 +189,11 @@ namespace sSitemapEditor
 				await checkImageLocAsync();
 			}
 
-			DialogResult = DialogResult.OK;
+			// 画像の確認中に中断された場合は中断のまま
+			if (DialogResult != DialogResult.Abort)
+			{
+				DialogResult = DialogResult.OK;
+			}
 		}
 
 		/// <summary>
@@ -293,7 +297,11 @@ namespace sSitemapEditor
 				await checkImageLocAsync();
 			}
 
-			DialogResult = DialogResult.OK;
+			// 画像の確認中に中断された場合は中断のまま
+			if (DialogResult != DialogResult.Abort)
+			{
+				DialogResult = DialogResult.OK;
+			}
 		}
 
 		private void checkHtml(WebHeaders headers, byte[] source)
@@ -469,6 +477,11 @@ namespace sSitemapEditor
 			if (disposing && (components != null))
 			{
 				components.Dispose();
+			}
+			if (disposing && downloadClient != null)
+			{
+				downloadClient.DownloadDataCompleted -= downloadClient_DownloadDataCompleted;
+				downloadClient.Dispose();
 			}
 			base.Dispose(disposing);
 		}

@@ -60,6 +60,7 @@ namespace sSitemapEditor
             if (Parent == null) {
                 return;
             }
+            Image oldImage = Image;
             if (Checked) {
                 foreach (ToolStripItem item in Parent.Items) {
                     ToolStripOptionMenuItem option = item as ToolStripOptionMenuItem;
@@ -70,7 +71,7 @@ namespace sSitemapEditor
                         break;
                     }
                 }
-                // A new bitmap is made each time it is checked; the old image is not disposed.
+                // A new bitmap is made each time it is checked; the old image is disposed below.
                 Image = new Bitmap(16, 16);
                 var g = Graphics.FromImage(Image);
                 ControlPaint.DrawMenuGlyph(g, 0, 0, 16, 16, MenuGlyph.Bullet);
@@ -78,6 +79,9 @@ namespace sSitemapEditor
             }
             else {
                 Image = null;
+            }
+            if (oldImage != null) {
+                oldImage.Dispose();
             }
         }
         /// <summary>
@@ -106,14 +110,19 @@ namespace sSitemapEditor
             }
             set { base.Enabled = value; }
         }
+        private ToolStripMenuItem ownerMenuItem;
+
         protected override void OnOwnerChanged(EventArgs e)
         {
+            // The handler leaves the previous owner item, so re-parenting does not stack handlers.
+            if (ownerMenuItem != null) {
+                ownerMenuItem.CheckedChanged -= OwnerMenuItem_CheckedChanged;
+            }
             ToolStripMenuItem parent = OwnerItem as ToolStripMenuItem;
             if (parent != null && parent.CheckOnClick) {
-                // Subscribes on every owner change and never unsubscribes, so re-parenting can add
-                // handlers.
                 parent.CheckedChanged += OwnerMenuItem_CheckedChanged;
             }
+            ownerMenuItem = parent;
             base.OnOwnerChanged(e);
         }
         private void OwnerMenuItem_CheckedChanged(object sender, EventArgs e)

@@ -293,7 +293,8 @@ public class BrowserTests
     {
         var editor = Ui.OpenEditor(Data(false, new[] { "index.html" }));
         Shown(editor, U("index.html"));
-        var sub = Ui.Do(() => { var f = new FormSubBrowser(U("index.html")); f.Show(editor); return f; });
+        // Reload before the first page has loaded does nothing.
+        var sub = Ui.Do(() => { var f = new FormSubBrowser(U("index.html")); f.Show(editor); Ui.Call(f, "reloadToolStripButton_Click", f, EventArgs.Empty); return f; });
         Func<string> title = () => Ui.Get<Label>(sub, "titleLabel").Text;
         Ui.WaitFor(() => title() == "Top");
         Assert.False(Enabled(sub, "backToolStripButton"));

@@ -367,7 +367,7 @@ public class EditorTests
     [Fact]
     public void ExcludeQueryStripsTheNamedParametersThenAll()
     {
-        var data = NewData("/site/a.html?sid=1&x=2");
+        var data = NewData("/site/a.html?sid=1&x=2", "/site/a.html?sid=2&x=2");
         data.ImageChecked = true;
         Image(data, "/site/a.html?sid=1&x=2", "/site/img/a.png?sid=3");
         var editor = Open(data);
@@ -381,7 +381,7 @@ public class EditorTests
         });
         Ui.Close(dialog, DialogResult.OK);
         Settle();
-        Assert.Equal(new[] { "/site/a.html?x=2|||" }, Rows(editor));
+        Assert.Equal(new[] { "/site/a.html?x=2|||", "/site/a.html?x=2|||" }, Rows(editor));
         Assert.Equal(new[] { "/site/a.html?x=2|/site/img/a.png||||" }, Rows(editor, "imageListView"));
 
         Ui.Click(editor, "excludeQueryToolStripMenuItem_Click");
@@ -389,9 +389,23 @@ public class EditorTests
         Ui.Do(() => { dialog.allRadioButton.Checked = true; });
         Ui.Close(dialog, DialogResult.OK);
         Settle();
-        Assert.Equal(new[] { "/site/a.html|||" }, Rows(editor));
+        Assert.Equal(new[] { "/site/a.html|||", "/site/a.html|||" }, Rows(editor));
         Assert.Equal(new[] { "/site/a.html|/site/img/a.png||||" }, Rows(editor, "imageListView"));
+
+        // The two rows that now share a URL are written once, to the sitemap and to the saved file.
+        var xml = Tmp(".xml");
+        var sse = Tmp(".sse");
+        Ui.Click(editor, "exportSitemapToolStripMenuItem_Click");
+        Ui.AnswerFile(xml);
+        Ui.Click(editor, "saveAsToolStripMenuItem_Click");
+        Ui.AnswerFile(sse);
+        Settle();
+        Assert.Equal(new[] { "url(loc=/site/a.html image:image(image:loc=/site/img/a.png))" },
+            XDocument.Load(xml).Root.Elements().Select(Describe));
+        Assert.Equal(new[] { U("/site/a.html") }, SavedData.LoadBinaryFile(sse).WebAttributesCollection.Keys);
         Ui.CloseAll();
+        File.Delete(xml);
+        File.Delete(sse);
     }
 
     [Fact]
@@ -418,6 +432,31 @@ public class EditorTests
         Assert.Equal(new[] { "/site/a.html|||", "/site/index.html|||" }, Rows(editor));
         Assert.Equal(new[] { "/site/index.html|/site/img/a.png||||", "/site/a.html|/site/img/b.png||||" }, Rows(editor, "imageListView"));
         Ui.CloseAll();
+    }
+
+    [Fact]
+    public void RecheckAbortedWhileCheckingTheImagesReportsNothing()
+    {
+        Site.Shared.Add("/site/wrecheck.html", Site.Html("Recheck", "<img src=\"slow/i.png\">"));
+        Site.Shared.Add("/site/slow/i.png", "image/png", "png");
+        // The last page is downloaded, so the check goes on from the download; or it is not a page
+        // and the check goes on at once.
+        foreach (var last in new[] { "/site/wrecheck.html", "/site/img/a.png" })
+        {
+            var data = NewData(last);
+            data.ImageChecked = true;
+            Image(data, "/site/wrecheck.html", "/site/slow/i.png");
+            var editor = Open(data);
+            var heads = Site.Shared.Requests.Count(r => r == "HEAD /site/slow/i.png");
+            Ui.Click(editor, "recheckUrlToolStripMenuItem_Click");
+            var dialog = Ui.WaitForm<RecheckUrlDialog>();
+            Ui.WaitFor(() => Site.Shared.Requests.Count(r => r == "HEAD /site/slow/i.png") > heads);
+            Ui.Click(dialog, "abortButton_Click");
+            Ui.WaitFor(() => !dialog.Visible);
+            Settle();
+            Assert.DoesNotContain(Ui.OpenForms(), f => f.GetType().Name == "MessageBoxForm" && Ui.Do(() => f.Visible));
+            Ui.CloseAll();
+        }
     }
 
     [Fact]

@@ -7,7 +7,8 @@ using System.Text;
 
 /// <summary>
 /// A small website on 127.0.0.1 for the crawls and the browser pane. Pages live under /site/;
-/// /outside.html is outside the site's folder. Every request is recorded.
+/// /outside.html is outside the site's folder. Every request is recorded; one whose path holds
+/// /slow/ is answered a second and a half later.
 /// </summary>
 class Site : IDisposable
 {
@@ -83,6 +84,7 @@ class Site : IDisposable
         var request = context.Request;
         var response = context.Response;
         Requests.Enqueue(request.HttpMethod + " " + request.Url.PathAndQuery);
+        if (request.Url.AbsolutePath.Contains("/slow/")) System.Threading.Thread.Sleep(1500);
         Tuple<string, byte[], string> page;
         lock (pages) pages.TryGetValue(request.Url.AbsolutePath, out page);
         if (page == null)
