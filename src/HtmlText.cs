@@ -314,9 +314,9 @@ namespace sSitemapEditor
         /// <returns>frame要素。</returns>
         public string[] GetFrame()
         {
-            // Only frame tags inside a frameset are collected, in document order across all
-            // framesets.
-            var sets = getElements("frameset");
+            // Only frame tags inside a frameset are collected, in document order. Framesets nest,
+            // so the match runs to the last closing tag and frames after an inner frameset stay in.
+            var sets = Regex.Matches(_Html, @"<frameset\b[^>]*>.*</frameset\b[^>]*>", OPTIONS).Cast<Match>().Select(e => e.Value);
             var frames = new string[] { };
             foreach (var set in sets)
             {
@@ -545,8 +545,8 @@ namespace sSitemapEditor
         {
             // The value may be in double quotes, in single quotes or unquoted, e.g. href='a.html',
             // href="a.html" and href=a.html all give "a.html". The first occurrence in the element
-            // wins.
-            var pattern = attributeName + @"\s*=\s*(?:(?<quot>[""'])(?<value>.*?)\k<quot>|(?<value>[^\s>]+))";
+            // wins; a longer name ending in it, such as data-src for src, is not taken.
+            var pattern = @"(?<![\w-])" + attributeName + @"\s*=\s*(?:(?<quot>[""'])(?<value>.*?)\k<quot>|(?<value>[^\s>]+))";
             var match = Regex.Match(element, pattern, OPTIONS);
             if (!match.Success)
             {

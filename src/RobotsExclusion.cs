@@ -57,6 +57,7 @@ namespace sSitemapEditor
 
             StringReader sr = new StringReader(robotsTxt);
             string currentUserAgent = "";
+            bool userAgentLine = false;
             while (sr.Peek() > -1)
             {
                 string temp = sr.ReadLine();
@@ -76,10 +77,14 @@ namespace sSitemapEditor
                 if (userAgentMAtch.Success)
                 {
                     // User agents are upper-cased so the lookups by "GOOGLEBOT" and
-                    // "GOOGLEBOT-IMAGE" below match any casing.
-                    currentUserAgent = userAgentMAtch.Value.ToUpperInvariant();
+                    // "GOOGLEBOT-IMAGE" below match any casing. Consecutive User-agent lines form
+                    // one group, kept space-separated, and share the rules that follow.
+                    string userAgent = userAgentMAtch.Value.ToUpperInvariant();
+                    currentUserAgent = (userAgentLine && currentUserAgent.Length > 0) ? currentUserAgent + " " + userAgent : userAgent;
+                    userAgentLine = true;
                     continue;
                 }
+                userAgentLine = userAgentLine && String.IsNullOrWhiteSpace(line);
 
                 // Only values starting with "/" are taken. An empty "Disallow:" records nothing.
                 Match DisAllowMatch = Regex.Match(line, @"(?<=^\s*Disallow\s*:\s*)/\S*", RegexOptions.IgnoreCase);
@@ -89,14 +94,17 @@ namespace sSitemapEditor
                     // group and are ignored.
                     if (currentUserAgent.Length > 0)
                     {
-                        disallowNameValue.Add(currentUserAgent, DisAllowMatch.Value);
+                        foreach (string userAgent in currentUserAgent.Split(' '))
+                        {
+                            disallowNameValue.Add(userAgent, DisAllowMatch.Value);
+                        }
                     }
                     continue;
                 }
 
-                if (String.IsNullOrWhiteSpace(line))
+                if (String.IsNullOrWhiteSpace(temp))
                 {
-                    // A blank line ends the current group.
+                    // A blank line ends the current group; a comment-only line does not.
                     currentUserAgent = "";
                     continue;
                 }
@@ -106,7 +114,10 @@ namespace sSitemapEditor
                 {
                     if (currentUserAgent.Length > 0)
                     {
-                        allowNameValue.Add(currentUserAgent, AllowMatch.Value);
+                        foreach (string userAgent in currentUserAgent.Split(' '))
+                        {
+                            allowNameValue.Add(userAgent, AllowMatch.Value);
+                        }
                     }
                     continue;
                 }
@@ -174,7 +185,7 @@ namespace sSitemapEditor
 
             pattern_dirctive = pattern_dirctive.Replace("\\$", "$");
 
-            return pattern_domain + pattern_dirctive;
+            return "^" + pattern_domain + pattern_dirctive;
         }
 
         /// <summary>
@@ -197,6 +208,10 @@ namespace sSitemapEditor
             {
                 return (null);
             }
+            finally
+            {
+                webc.Dispose();
+            }
         }
 
         public static async Task<string> ReadRobotsTxtAsync(string domain)
@@ -214,6 +229,10 @@ namespace sSitemapEditor
             catch (WebException)
             {
                 return (null);
+            }
+            finally
+            {
+                webc.Dispose();
             }
         }
 

@@ -49,10 +49,10 @@ namespace sSitemapEditor
             foreach (var p in paras)
             {
                 var escape = Regex.Escape(p);
-                // Matches the name alone or name=value between separators, keeping the leading one
-                // so neighbours stay joined.
-                var pattern = "([?&;])(" + escape + "=[^&;]*|" + escape + ")([&;]|$)";
-                query = Regex.Replace(query, pattern, "$1");
+                // Matches the name alone or name=value between separators, leaving the leading one
+                // so neighbours stay joined and a repeated name is matched again.
+                var pattern = "(?<=[?&;])(" + escape + "=[^&;]*|" + escape + ")([&;]|$)";
+                query = Regex.Replace(query, pattern, "");
             }
             var l = new char[] { '?', '&', ';'};
             // Removes separators left dangling, including a lone "?" when all parameters were

@@ -104,7 +104,10 @@ namespace sSitemapEditor
             HttpWebResponse response = null;
             WebHeaderCollection headers = null;
             try {
-                response = (HttpWebResponse)await req.GetResponseAsync();
+                // Timeout covers only synchronous requests, so the wait is limited here.
+                var responseTask = req.GetResponseAsync();
+                if (await Task.WhenAny(responseTask, Task.Delay(req.Timeout)) != responseTask) req.Abort();
+                response = (HttpWebResponse)await responseTask;
                 headers = response.Headers;
             }
             finally {

@@ -17,13 +17,18 @@ public class RuleTests
         var robots = new RobotsExclusion(Domain,
             "# comment\nUser-agent: *\nDisallow: /private/ # trailing\nAllow: /private/open.html\nDisallow: /*.cgi$\n\n" +
             "Disallow: /orphan/\nUser-agent: googlebot\nDisallow: /nogoogle/\n\nUser-agent: Googlebot-Image\nDisallow: /img/\n\n" +
-            "User-agent: otherbot\nDisallow: /\n");
+            "User-agent: otherbot\nDisallow: /\n\nUser-agent: *\nUser-agent: otherbot\n# shared\nDisallow: /shared/\n" +
+            "User-agent: otherbot\nDisallow: /otherbot/\n");
         Assert.False(robots.CheckWebPageUrl(Domain + "/private/a.html"));
         Assert.True(robots.CheckWebPageUrl(Domain + "/private/open.html"));
         Assert.False(robots.CheckWebPageUrl(Domain + "/x/run.cgi"));
         Assert.True(robots.CheckWebPageUrl(Domain + "/x/run.cgi?a=1"));
         Assert.False(robots.CheckWebPageUrl(Domain + "/nogoogle/a.html"));
         Assert.True(robots.CheckWebPageUrl(Domain + "/orphan/a.html"));
+        // Consecutive User-agent lines share the rules after them, across a comment line; a
+        // User-agent line after those rules starts a group of its own.
+        Assert.False(robots.CheckWebPageUrl(Domain + "/shared/a.html"));
+        Assert.True(robots.CheckWebPageUrl(Domain + "/otherbot/a.html"));
         Assert.True(robots.CheckWebPageUrl(Domain + "/img/a.html"));
         Assert.False(robots.CheckImageUrl(Domain + "/img/a.png"));
         Assert.True(robots.CheckImageUrl(Domain + "/nogoogle/a.png"));
@@ -91,7 +96,7 @@ public class RuleTests
             "<base href=\"http://example.com/base/\"><title>テスト</title></head><body>" +
             "<!-- <a href=\"commented.html\">x</a> --><script>document.write('<a href=\"script.html\">')</script>" +
             "<a href='one.html?a=1&amp;b=2'><b>One &amp; Two</b></a><A HREF=two.html>Two</A>" +
-            "<img src=\"i.png\" alt=\"画像\"><map><area href=\"area.html\" alt=\"Area\"></map><area href=\"loose.html\">" +
+            "<img src=\"i.png\" alt=\"画像\"><img data-src=\"lazy.png\" src=\"real.png\"><map><area href=\"area.html\" alt=\"Area\"></map><area href=\"loose.html\">" +
             "<frameset><frame src=\"f.html\"></frameset></body></html>";
         var html = new HtmlText(new Uri("http://example.com/page.html"), Encoding.GetEncoding("Shift_JIS").GetBytes(source));
         var a = html.GetA();
@@ -100,6 +105,7 @@ public class RuleTests
         Assert.Equal("One & Two", HtmlText.GetAnchorText(a[0]));
         Assert.Equal("two.html", HtmlText.GetHref(a[1]));
         Assert.Equal("画像", HtmlText.GetAlt(html.GetImg()[0]));
+        Assert.Equal("real.png", HtmlText.GetSrc(html.GetImg()[1]));
         Assert.Equal(new[] { "<area href=\"area.html\" alt=\"Area\">" }, html.GetArea());
         Assert.Equal("f.html", HtmlText.GetSrc(html.GetFrame()[0]));
         Assert.Equal(new Uri("http://example.com/base/"), html.GetBaseUri());
