@@ -57,7 +57,7 @@ namespace sSitemapEditor
 		/// <summary>
 		/// Older Windows versions use the system menu rendering.
 		/// </summary>
-		private void Form1_Load(object sender, EventArgs e)
+		private void FormStart_Load(object sender, EventArgs e)
 		{
 			if (Environment.OSVersion.Version.Major < 6)
 			{
