@@ -125,27 +125,23 @@ namespace sSitemapEditor
             ListViewItem i1 = (ListViewItem)x;
             ListViewItem i2 = (ListViewItem)y;
             string s1, s2;
-            int intresult;
+            int rank1;
             // On the web list, column 2 holds change frequencies and is ordered by rate, not
             // alphabetically.
             if (bindingListView.Name == "webListView" && _column == 2)
             {
-                		i1 = (ListViewItem)x;
-                		i2 = (ListViewItem)y;
                 		s1 = i1.SubItems[_column].Text;
 		                s2 = i2.SubItems[_column].Text;
-		                intresult = freqToInt(s1);
-		                int intresult2 = freqToInt(s2);
+		                rank1 = freqToInt(s1);
+		                int rank2 = freqToInt(s2);
 		                if (_order == SortOrder.Ascending) {
-		                    return Comparer.Default.Compare(intresult, intresult2);
+		                    return Comparer.Default.Compare(rank1, rank2);
 		                }
-		                return Comparer.Default.Compare(intresult2, intresult);
+		                return Comparer.Default.Compare(rank2, rank1);
             }
             // Column 3 is compared as plain text, whatever URL sort is chosen.
             if (bindingListView.Name == "webListView" && _column == 3)
             {
-                		i1 = (ListViewItem)x;
-                		i2 = (ListViewItem)y;
                 		s1 = i1.SubItems[_column].Text;
 		                s2 = i2.SubItems[_column].Text;
 		                if (_order == SortOrder.Ascending) {
