@@ -258,7 +258,7 @@ namespace sSitemapEditor
                 this.downloadClient = new WebClient();
                 // The client is created once and reused for every page, so the completion handler
                 // is attached only one time.
-                this.downloadClient.Headers.Add("User-Agent", "sSitemapEditor/1.0");
+                this.downloadClient.Headers.Add("User-Agent", DownloadUri.UserAgent);
                 this.downloadClient.DownloadDataCompleted += downloadClient_DownloadDataCompleted;
             }
 

@@ -7,8 +7,7 @@ namespace sSitemapEditor
     /// </summary>
     public class DownloadUri : Uri
     {
-        // SitemapDownloader.UserAgentを複製。
-        // staticフィールドの初期化順序問題のため。
+        // サーバーへのリクエストで送るUser-Agent。
         public const string UserAgent = "sSitemapEditor/1.0";
 
         /// <summary>

@@ -36,7 +36,7 @@ namespace sSitemapEditor
 		{
 			InitializeComponent();
 
-			Text = "ページ情報読み込み - " + Application.ProductName;
+			Text = TITLE + " - " + Application.ProductName;
 			Icon = Properties.Resources.sSitmapEditor;
 			aboutToolStripMenuItem.Text = Application.ProductName + "について(&A)";
 
@@ -355,7 +355,7 @@ namespace sSitemapEditor
 			if (downloadClient == null)
 			{
 				downloadClient = new WebClient();
-				downloadClient.Headers.Add("User-Agent", "sSitemapEditor/1.0");
+				downloadClient.Headers.Add("User-Agent", DownloadUri.UserAgent);
 				downloadClient.DownloadDataCompleted += new DownloadDataCompletedEventHandler(downloadClient_DownloadDataCompleted);
 			}
 			downloadClient.DownloadDataAsync(headers.Uri, headers);

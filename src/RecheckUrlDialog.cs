@@ -145,7 +145,7 @@ namespace sSitemapEditor
 			if (downloadClient == null)
 			{
 				downloadClient = new WebClient();
-				downloadClient.Headers.Add("User-Agent", "sSitemapEditor/1.0");
+				downloadClient.Headers.Add("User-Agent", DownloadUri.UserAgent);
 				downloadClient.DownloadDataCompleted += downloadClient_DownloadDataCompleted;
 			}
 			downloadClient.DownloadDataAsync(headers.Uri, headers);

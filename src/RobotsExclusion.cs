@@ -196,7 +196,7 @@ namespace sSitemapEditor
         {
             Uri robotsUri = new Uri(domain + "/robots.txt");
             WebClient webc = new WebClient();
-            webc.Headers.Add("User-Agent", "sSitemapEditor/1.0");
+            webc.Headers.Add("User-Agent", DownloadUri.UserAgent);
             webc.Encoding = Encoding.UTF8;
 
             try
@@ -218,7 +218,7 @@ namespace sSitemapEditor
         {
             Uri robotsUri = new Uri(domain + "/robots.txt");
             WebClient webc = new WebClient();
-            webc.Headers.Add("User-Agent", "sSitemapEditor/1.0");
+            webc.Headers.Add("User-Agent", DownloadUri.UserAgent);
             webc.Encoding = Encoding.UTF8;
 
             try

@@ -45,7 +45,7 @@ namespace sSitemapEditor
 
             HttpWebRequest req = (HttpWebRequest)HttpWebRequest.Create(uri);
             req.Method = "HEAD";
-            req.UserAgent = "sSitemapEditor/1.0";
+            req.UserAgent = DownloadUri.UserAgent;
             req.Timeout = 15000; // ms = 15 s.
 
             HttpWebResponse response = null;
@@ -98,7 +98,7 @@ namespace sSitemapEditor
             var wh = new WebHeaders(uri);
             HttpWebRequest req = (HttpWebRequest)HttpWebRequest.Create(uri);
             req.Method = "HEAD";
-            req.UserAgent = "sSitemapEditor/1.0";
+            req.UserAgent = DownloadUri.UserAgent;
             req.Timeout = 15000; // ms = 15 s.
 
             HttpWebResponse response = null;
