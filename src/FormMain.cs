@@ -1189,11 +1189,11 @@ namespace sSitemapEditor
 			}
 
 			// 変更の前に一時的に保存しておく
-			bool lastmodWasUnchecked = (optionsDialog.LastmodChecked != Data.LastmodChecked);
-			bool changefreqWasUnchecked = (optionsDialog.ChangefreqChecked != Data.ChangefreqChecked);
-			bool priorityWasUnchecked = (optionsDialog.PriorityChecked != Data.PriorityChecked);
+			bool lastmodChanged = (optionsDialog.LastmodChecked != Data.LastmodChecked);
+			bool changefreqChanged = (optionsDialog.ChangefreqChecked != Data.ChangefreqChecked);
+			bool priorityChanged = (optionsDialog.PriorityChecked != Data.PriorityChecked);
 
-			bool imageWasUnchecked = (optionsDialog.ImageChecked != Data.ImageChecked);
+			bool imageChanged = (optionsDialog.ImageChecked != Data.ImageChecked);
 
 			Data.LastmodChecked = optionsDialog.LastmodChecked;
 			Data.ChangefreqChecked = optionsDialog.ChangefreqChecked;
@@ -1201,26 +1201,26 @@ namespace sSitemapEditor
 
 			Data.ImageChecked = optionsDialog.ImageChecked;
 
-			bool captionWasUnchecked;
-			bool geo_locationWasUnchecked;
-			bool titleWasUnchecked;
-			bool licenseWasUnchecked;
+			bool captionChanged;
+			bool geo_locationChanged;
+			bool titleChanged;
+			bool licenseChanged;
 			if (Data.ImageChecked)
 			{
 				// Image sub-option changes are compared only while images are on. When images were
 				// just turned off, the image rows are removed anyway.
-				captionWasUnchecked = (optionsDialog.CaptionChecked != Data.CaptionChecked);
-				geo_locationWasUnchecked =
+				captionChanged = (optionsDialog.CaptionChecked != Data.CaptionChecked);
+				geo_locationChanged =
 					(optionsDialog.Geo_locationChecked != Data.Geo_locationChecked);
-				titleWasUnchecked = (optionsDialog.TitleChecked != Data.TitleChecked);
-				licenseWasUnchecked = (optionsDialog.LicenseChecked != Data.LicenseChecked);
+				titleChanged = (optionsDialog.TitleChecked != Data.TitleChecked);
+				licenseChanged = (optionsDialog.LicenseChecked != Data.LicenseChecked);
 			}
 			else
 			{
-				captionWasUnchecked = false;
-				geo_locationWasUnchecked = false;
-				titleWasUnchecked = false;
-				licenseWasUnchecked = false;
+				captionChanged = false;
+				geo_locationChanged = false;
+				titleChanged = false;
+				licenseChanged = false;
 			}
 
 			Data.CaptionChecked = optionsDialog.CaptionChecked;
@@ -1230,24 +1230,24 @@ namespace sSitemapEditor
 
 			optionsDialog.Dispose();
 
-			if (lastmodWasUnchecked || changefreqWasUnchecked || priorityWasUnchecked)
+			if (lastmodChanged || changefreqChanged || priorityChanged)
 			{
 				for (int i = 0; i < webListView.Items.Count; i++)
 				{
 					ListViewItem.ListViewSubItemCollection items = webListView.Items[i].SubItems;
 
-					if (lastmodWasUnchecked)
+					if (lastmodChanged)
 					{
 						items[1].Text =
 							Data.LastmodChecked ? (Data.Lastmod ?? DateTime.Now).ToString(W3CDATETIME) : "";
 					}
 
-					if (changefreqWasUnchecked)
+					if (changefreqChanged)
 					{
 						items[2].Text = Data.ChangefreqChecked ? Data.Changefreq : "";
 					}
 
-					if (priorityWasUnchecked)
+					if (priorityChanged)
 					{
 						items[3].Text = Data.PriorityChecked ? Data.Priority : "";
 					}
@@ -1259,7 +1259,7 @@ namespace sSitemapEditor
 					selectedItems = this.webListView.SelectedItems[0].SubItems;
 				}
 
-				if (lastmodWasUnchecked)
+				if (lastmodChanged)
 				{
 					lastmodDateTimePicker.Enabled = Data.LastmodChecked;
 					lastModifiedButton.Enabled = Data.LastmodChecked;
@@ -1280,7 +1280,7 @@ namespace sSitemapEditor
 					}
 				}
 
-				if (changefreqWasUnchecked)
+				if (changefreqChanged)
 				{
 					changefreqComboBox.Enabled = Data.ChangefreqChecked;
 					if (Data.ChangefreqChecked)
@@ -1294,7 +1294,7 @@ namespace sSitemapEditor
 					}
 				}
 
-				if (priorityWasUnchecked)
+				if (priorityChanged)
 				{
 					priorityComboBox.Enabled = Data.PriorityChecked;
 					if (Data.PriorityChecked)
@@ -1312,7 +1312,7 @@ namespace sSitemapEditor
 			}
 
 			// 画像オプションが変更された場合
-			if (imageWasUnchecked)
+			if (imageChanged)
 			{
 				imageListView.Enabled = Data.ImageChecked;
 				imageInsertButton.Enabled = Data.ImageChecked;
@@ -1362,7 +1362,7 @@ namespace sSitemapEditor
 
 			// If images were just turned on or off, the sub-option columns were already handled
 			// above.
-			if (imageWasUnchecked)
+			if (imageChanged)
 			{
 				return;
 			}
@@ -1373,8 +1373,8 @@ namespace sSitemapEditor
 				return;
 			}
 
-			if (!(captionWasUnchecked || geo_locationWasUnchecked || titleWasUnchecked ||
-				licenseWasUnchecked))
+			if (!(captionChanged || geo_locationChanged || titleChanged ||
+				licenseChanged))
 			{
 				return;
 			}
@@ -1383,25 +1383,25 @@ namespace sSitemapEditor
 			{
 				ListViewItem item = this.imageListView.Items[i];
 
-				if (captionWasUnchecked)
+				if (captionChanged)
 				{
 					string caption = Data.CaptionChecked ? Data.Caption : "";
 					FormMain.setListViewItemString(item, 2, caption);
 				}
 
-				if (geo_locationWasUnchecked)
+				if (geo_locationChanged)
 				{
 					string geo_location = Data.Geo_locationChecked ? Data.Geo_location : "";
 					FormMain.setListViewItemString(item, 3, geo_location);
 				}
 
-				if (titleWasUnchecked)
+				if (titleChanged)
 				{
 					string title = Data.TitleChecked ? Data.Title : "";
 					FormMain.setListViewItemString(item, 4, title);
 				}
 
-				if (licenseWasUnchecked)
+				if (licenseChanged)
 				{
 					string license = Data.LicenseChecked ? Data.License : "";
 					FormMain.setListViewItemString(item, 5, license);
@@ -1414,7 +1414,7 @@ namespace sSitemapEditor
 				imageSelectedItem = this.imageListView.SelectedItems[0];
 			}
 
-			if (captionWasUnchecked)
+			if (captionChanged)
 			{
 				this.captionTextBox.Enabled = Data.CaptionChecked;
 				if (Data.CaptionChecked)
@@ -1428,7 +1428,7 @@ namespace sSitemapEditor
 				}
 			}
 
-			if (geo_locationWasUnchecked)
+			if (geo_locationChanged)
 			{
 				this.geo_locationTextBox.Enabled = Data.Geo_locationChecked;
 				if (Data.Geo_locationChecked)
@@ -1442,7 +1442,7 @@ namespace sSitemapEditor
 				}
 			}
 
-			if (titleWasUnchecked)
+			if (titleChanged)
 			{
 				this.titleTextBox.Enabled = Data.TitleChecked;
 				if (Data.TitleChecked)
@@ -1456,7 +1456,7 @@ namespace sSitemapEditor
 				}
 			}
 
-			if (licenseWasUnchecked)
+			if (licenseChanged)
 			{
 				this.licenseTextBox.Enabled = Data.LicenseChecked;
 				if (Data.LicenseChecked)
@@ -1879,15 +1879,15 @@ namespace sSitemapEditor
 
 					// ウェブ全体のLastmodオプションが選択されていたら新規追加するページに現在
 					// または初期値の日付を入れる
-					string s = Data.LastmodChecked ? value.ToString(W3CDATETIME) : "";
-					item.SubItems.Add(s);
+					string lastmod = Data.LastmodChecked ? value.ToString(W3CDATETIME) : "";
+					item.SubItems.Add(lastmod);
 
 					// ページ情報のためのオプションを入れて追加する
-					string f = Data.ChangefreqChecked ? Data.Changefreq : "";
-					item.SubItems.Add(f);
+					string changefreq = Data.ChangefreqChecked ? Data.Changefreq : "";
+					item.SubItems.Add(changefreq);
 
-					string p = Data.PriorityChecked ? Data.Priority : "";
-					item.SubItems.Add(p);
+					string priority = Data.PriorityChecked ? Data.Priority : "";
+					item.SubItems.Add(priority);
 
 					ListViewItem listItem = webListView.Items.Add(item);
 
@@ -1935,31 +1935,30 @@ namespace sSitemapEditor
 					if (Data.CaptionChecked)
 					{
 						// 個別オプションの説明オプションが選択されていたら取得した説明を書き込む
-						string s = captionChecked ? option.Caption : Data.Caption;
-						FormMain.setListViewItemString(item, 2, s);
+						string caption = captionChecked ? option.Caption : Data.Caption;
+						FormMain.setListViewItemString(item, 2, caption);
 					}
 
 					if (Data.Geo_locationChecked)
 					{
 						// 個別オプションの地理的位置オプションが選択されていたら取得した
 						// 地理的位置を書き込む
-						string f = geo_locationChecked ? option.Geo_location : Data.Geo_location;
-						FormMain.setListViewItemString(item, 3, f);
+						string geo_location = geo_locationChecked ? option.Geo_location : Data.Geo_location;
+						FormMain.setListViewItemString(item, 3, geo_location);
 					}
 
 					if (Data.TitleChecked)
 					{
 						// 個別オプションのタイトルオプションが選択されていたら取得した
 						// タイトルを書き込む
-						string f = titleChecked ? option.Title : Data.Title;
-						FormMain.setListViewItemString(item, 4, f);
+						string title = titleChecked ? option.Title : Data.Title;
+						FormMain.setListViewItemString(item, 4, title);
 					}
 
 					if (Data.LicenseChecked)
 					{
 						// ページ全体のライセンスへのURLオプションが選択されていたら空欄にしない
-						string f = Data.License;
-						FormMain.setListViewItemString(item, 5, f);
+						FormMain.setListViewItemString(item, 5, Data.License);
 					}
 
 					ListViewItem listItem = imageListView.Items.Add(item);
@@ -2265,29 +2264,29 @@ namespace sSitemapEditor
 			imageListView.SelectedIndexChanged += this.imageListView_SelectedIndexChanged;
 
 			// メッセージ
-			string message2 = "";
+			string resultMessage = "";
 			if (insertedCount > 0)
 			{
-				message2 = string.Format(
+				resultMessage = string.Format(
 					"{0} 件の画像を追加しました。", insertedCount);
 			}
 
 			if (disallowCount > 0)
 			{
-				message2 += string.Format(
+				resultMessage += string.Format(
 					"{0} 件の画像がrobots.txtでブロックされました。", disallowCount);
 			}
 
 			if (noindexCount > 0)
 			{
-				message2 += string.Format(
+				resultMessage += string.Format(
 					"{0} 件の画像がNOINDEXでブロックされました。", noindexCount);
 			}
 
-			if (message2.Length > 0)
+			if (resultMessage.Length > 0)
 			{
 				MessageBox.Show(
-					message2, productName);
+					resultMessage, productName);
 			}
 			else
 			{
@@ -4007,13 +4006,13 @@ namespace sSitemapEditor
 		/// <summary>
 		/// タブを指定してリストビュー項目を表示する
 		/// </summary>
-		private void showListViewItem(ListView listViewName)
+		private void showListViewItem(ListView listView)
 		{
-			this.focusListView(listViewName);
+			this.focusListView(listView);
 
 			// With nothing selected, the first row is selected. That raises SelectedIndexChanged,
 			// which then navigates.
-			if (listViewName == webListView)
+			if (listView == webListView)
 			{
 				if (webListView.SelectedItems.Count > 0)
 				{
@@ -4604,9 +4603,9 @@ namespace sSitemapEditor
 		/// リストビューに指定された値が存在するかを検査する
 		/// </summary>
 		private bool listViewItemContains(
-			ListView listViewName, int columnIndex, string text)
+			ListView listView, int columnIndex, string text)
 		{
-			ListView.ListViewItemCollection items = listViewName.Items;
+			ListView.ListViewItemCollection items = listView.Items;
 			for (int i = 0; i < items.Count; i++)
 			{
 				if (FormMain.GetListViewString(items[i], columnIndex) == text)
@@ -4622,9 +4621,9 @@ namespace sSitemapEditor
 		/// リストビューに指定された値のインデックスのリストを取得する
 		/// </summary>
 		private List<int> findListViewItems(
-			ListView listViewName, int columnIndex, string text)
+			ListView listView, int columnIndex, string text)
 		{
-			ListView.ListViewItemCollection items = listViewName.Items;
+			ListView.ListViewItemCollection items = listView.Items;
 
 			List<int> indices = new List<int>();
 
