@@ -725,7 +725,7 @@ namespace sSitemapEditor
             // There can be several entries for the same page and image that differ only in text. A
             // labelled entry is always added, and an earlier entry is dropped when the new one
             // fills a field that the earlier one left empty. An unlabelled duplicate is not added.
-            var existingImages = this.NewImageUrlCollection.Where(image1 => image1.Loc == loc && image1.ImageLoc == imageLoc).ToArray();
+            var existingImages = this.NewImageUrlCollection.Where(existing => existing.Loc == loc && existing.ImageLoc == imageLoc).ToArray();
             if (existingImages.Length == 0)
             {
                 this.NewImageUrlCollection.Add(image);

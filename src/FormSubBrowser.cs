@@ -125,10 +125,10 @@ namespace sSitemapEditor
         /// </summary>
         private void extendedWebBrowser1_BeforeNewWindow(object sender, EventArgs e)
         {
-            WebBrowserExtendedNavigatingEventArgs ee = (WebBrowserExtendedNavigatingEventArgs)e;
-            ee.Cancel = true;
+            WebBrowserExtendedNavigatingEventArgs navigating = (WebBrowserExtendedNavigatingEventArgs)e;
+            navigating.Cancel = true;
 
-            extendedWebBrowser1.Navigate(ee.Url);
+            extendedWebBrowser1.Navigate(navigating.Url);
         }
     }
 }

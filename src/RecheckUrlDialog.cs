@@ -399,8 +399,8 @@ namespace sSitemapEditor
 					DialogResult = DialogResult.Abort;
 					return;
 				}
-				var isEscaped = await robotsExclusion.CheckImageUrlAsync(imageLoc);
-				if (!isEscaped)
+				var isAllowed = await robotsExclusion.CheckImageUrlAsync(imageLoc);
+				if (!isAllowed)
 				{
 					ImageRobotsExclusionIndices.AddRange(indices);
 				}

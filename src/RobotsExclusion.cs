@@ -73,13 +73,13 @@ namespace sSitemapEditor
                     line = temp.Substring(0, commentIndex);
                 }
 
-                Match userAgentMAtch = Regex.Match(line, "(?<=^\\s*User-agent\\s*:\\s*)\\S+", RegexOptions.IgnoreCase);
-                if (userAgentMAtch.Success)
+                Match userAgentMatch = Regex.Match(line, "(?<=^\\s*User-agent\\s*:\\s*)\\S+", RegexOptions.IgnoreCase);
+                if (userAgentMatch.Success)
                 {
                     // User agents are upper-cased so the lookups by "GOOGLEBOT" and
                     // "GOOGLEBOT-IMAGE" below match any casing. Consecutive User-agent lines form
                     // one group, kept space-separated, and share the rules that follow.
-                    string userAgent = userAgentMAtch.Value.ToUpperInvariant();
+                    string userAgent = userAgentMatch.Value.ToUpperInvariant();
                     currentUserAgent = (userAgentLine && currentUserAgent.Length > 0) ? currentUserAgent + " " + userAgent : userAgent;
                     userAgentLine = true;
                     continue;
