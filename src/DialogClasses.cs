@@ -68,20 +68,16 @@ namespace sSitemapEditor
                             switch (sr.LocalName)
         				    {
         					case "loc":
-        						var l = sr.ReadString();
-        						loc = Sitemap.NormalizeLoc(l);
+        						loc = Sitemap.NormalizeLoc(sr.ReadString());
         						break;
         					case "lastmod":
-        						var ls = sr.ReadString();
-        						uo.Lastmod = Sitemap.NormalizeLastmod(ls);
+        						uo.Lastmod = Sitemap.NormalizeLastmod(sr.ReadString());
         						break;
         					case "changefreq":
-        						var cf = sr.ReadString();
-        						uo.Changefreq = Sitemap.NormalizeChangefreq(cf);
+        						uo.Changefreq = Sitemap.NormalizeChangefreq(sr.ReadString());
         						break;
         					case "priority":
-        						var pr = sr.ReadString();
-        						uo.Priority = Sitemap.NormalizePriority(pr);
+        						uo.Priority = Sitemap.NormalizePriority(sr.ReadString());
         						break;
         					}
         				}
@@ -93,8 +89,7 @@ namespace sSitemapEditor
         						// Captures the page loc read so far, so image:loc must come after
         						// the page loc inside a url element.
         						io.Loc = loc;
-        						var il = sr.ReadString();
-        						io.ImageLoc = Sitemap.NormalizeImageLoc(il);
+        						io.ImageLoc = Sitemap.NormalizeImageLoc(sr.ReadString());
         						break;
         					case "caption":
         						io.Caption = sr.ReadString();
@@ -106,8 +101,7 @@ namespace sSitemapEditor
         						io.Title = sr.ReadString();
         						break;
         					case "license":
-        					    var li = sr.ReadString();
-        						io.License = Sitemap.NormalizeImageLoc(li);
+        						io.License = Sitemap.NormalizeImageLoc(sr.ReadString());
         						break;
         					}
         				}

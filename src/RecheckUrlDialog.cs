@@ -322,7 +322,6 @@ namespace sSitemapEditor
 				return;
 			}
 
-			var baseUri = html.GetBaseUri();
 			// Matches on the exact string originally given for the page, so the page URL must be
 			// written the same way as the image entry's page loc.
 			var selectedImageList = imageUrlSetArray.Where(set => set.Loc == headers.Uri.OriginalString);

@@ -35,7 +35,6 @@ namespace sSitemapEditor
         public RobotsExclusion(string domain, string text)
         {
             _domain = domain;
-            String robotsTxt = text;
 
             allUserAgentDisallowPatternsList = new List<string>();
             googleDisallowPatternsList = new List<string>();
@@ -47,7 +46,7 @@ namespace sSitemapEditor
 
             externalRobotsTxtCollection = new SortedDictionary<string, string>();
 
-            if (String.IsNullOrEmpty(robotsTxt))
+            if (String.IsNullOrEmpty(text))
             {
                 return;
             }
@@ -55,7 +54,7 @@ namespace sSitemapEditor
             NameValueCollection disallowNameValue = new NameValueCollection();
             NameValueCollection allowNameValue = new NameValueCollection();
 
-            StringReader sr = new StringReader(robotsTxt);
+            StringReader sr = new StringReader(text);
             string currentUserAgent = "";
             bool userAgentLine = false;
             while (sr.Peek() > -1)
