@@ -94,7 +94,7 @@ public class BrowserTests
     }
 
     [Fact]
-    public void E18_BrowserPaneShowsTheStatusAndTitleOfEachPage()
+    public void BrowserPaneShowsTheStatusAndTitleOfEachPage()
     {
         var editor = Ui.OpenEditor(Data(false, new[] { "index.html", "nofollow.html" }));
         Assert.Equal("登録済み", Shown(editor, U("index.html")));
@@ -112,7 +112,7 @@ public class BrowserTests
     }
 
     [Fact]
-    public void E18_BackForwardStopAndReload()
+    public void BackForwardStopAndReload()
     {
         var editor = Ui.OpenEditor(Data(false, new[] { "index.html" }));
         Shown(editor, U("index.html"));
@@ -143,7 +143,7 @@ public class BrowserTests
     }
 
     [Fact]
-    public void E19_WebPanelAddsFetchesEditsAndDeletesPages()
+    public void WebPanelAddsFetchesEditsAndDeletesPages()
     {
         var editor = Ui.OpenEditor(Data(true, new[] { "index.html", "nofollow.html" },
             "index.html", "img/a.png", "nofollow.html", "img/n.png"));
@@ -191,7 +191,7 @@ public class BrowserTests
     }
 
     [Fact]
-    public void E20_ImagePanelAddsEditsAndDeletesImages()
+    public void ImagePanelAddsEditsAndDeletesImages()
     {
         var editor = Ui.OpenEditor(Data(true, new[] { "index.html" }, "index.html", "img/x.png"));
         Shown(editor, U("index.html"));
@@ -237,7 +237,7 @@ public class BrowserTests
     }
 
     [Fact]
-    public void S1_E20_UrlTextDroppedOnTheLicenceBoxOrTheStartWindowsUrlBoxIsTaken()
+    public void UrlTextDroppedOnTheLicenceBoxOrTheStartWindowsUrlBoxIsTaken()
     {
         var editor = Ui.OpenEditor(Data(true, new[] { "index.html" }, "index.html", "img/a.png", "index.html", "img/b.png"));
         Shown(editor, U("index.html"));
@@ -253,7 +253,7 @@ public class BrowserTests
     }
 
     [Fact]
-    public void E8_SelectsThePagesImagesAndOpensAnImagesPage()
+    public void SelectsThePagesImagesAndOpensAnImagesPage()
     {
         var editor = Ui.OpenEditor(Data(true, new[] { "a.html", "index.html" },
             "index.html", "img/a.png", "index.html", "img/blocked.png", "a.html", "img/b.png"));
@@ -272,7 +272,7 @@ public class BrowserTests
     }
 
     [Fact]
-    public void E16_ExtractsTheShownPagesImages()
+    public void ExtractsTheShownPagesImages()
     {
         var editor = Ui.OpenEditor(Data(true, new[] { "a.html", "index.html" }));
         Shown(editor, U("a.html"));
@@ -289,7 +289,7 @@ public class BrowserTests
     }
 
     [Fact]
-    public void B1_SubBrowserBrowsesSendsItsAddressAndKeepsItsSize()
+    public void SubBrowserBrowsesSendsItsAddressAndKeepsItsSize()
     {
         var editor = Ui.OpenEditor(Data(false, new[] { "index.html" }));
         Shown(editor, U("index.html"));

@@ -309,9 +309,9 @@ public class EditorTests
     [Fact]
     public void InitialValuesAreWhatNewPagesGetAndABadPriorityIsRefused()
     {
-        Site.Shared.Add("/weditor/e10/index.html", Site.Html("E10", "<a href=\"new.html\">new</a>"));
-        Site.Shared.Add("/weditor/e10/new.html", Site.Html("New", ""));
-        var data = new SavedData { WebsiteUrl = U("/weditor/e10/index.html"), ChangefreqChecked = true, PriorityChecked = true };
+        Site.Shared.Add("/weditor/initial/index.html", Site.Html("Initial", "<a href=\"new.html\">new</a>"));
+        Site.Shared.Add("/weditor/initial/new.html", Site.Html("New", ""));
+        var data = new SavedData { WebsiteUrl = U("/weditor/initial/index.html"), ChangefreqChecked = true, PriorityChecked = true };
         data.WebAttributesCollection[data.WebsiteUrl] = new UrlOptions { Changefreq = "weekly", Priority = "0.5" };
         var editor = Open(data);
 
@@ -333,7 +333,7 @@ public class EditorTests
 
         Assert.Equal("1個のウェブページが追加できます。\r\n追加しますか?", AddNewPages(editor));
         Settle();
-        Assert.Equal(new[] { "/weditor/e10/index.html||weekly|0.5", "/weditor/e10/new.html||daily|0.3" }, Rows(editor));
+        Assert.Equal(new[] { "/weditor/initial/index.html||weekly|0.5", "/weditor/initial/new.html||daily|0.3" }, Rows(editor));
         Ui.CloseAll();
     }
 
