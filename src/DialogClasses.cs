@@ -159,10 +159,8 @@ namespace sSitemapEditor
             
             // The first key in sorted order is offered as the starting website address for the
             // user to edit.
-            var dic = data.WebAttributesCollection.First();
-            var url = dic.Key;
             var inputUrlDialog = new InputUrlDialog();
-            inputUrlDialog.Url = url;
+            inputUrlDialog.Url = data.WebAttributesCollection.First().Key;
             if (inputUrlDialog.ShowDialog() != DialogResult.OK) {
                 inputUrlDialog.Dispose();
                 return null;
