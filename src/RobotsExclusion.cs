@@ -86,8 +86,8 @@ namespace sSitemapEditor
                 userAgentLine = userAgentLine && String.IsNullOrWhiteSpace(line);
 
                 // Only values starting with "/" are taken. An empty "Disallow:" records nothing.
-                Match DisAllowMatch = Regex.Match(line, @"(?<=^\s*Disallow\s*:\s*)/\S*", RegexOptions.IgnoreCase);
-                if (DisAllowMatch.Success)
+                Match disallowMatch = Regex.Match(line, @"(?<=^\s*Disallow\s*:\s*)/\S*", RegexOptions.IgnoreCase);
+                if (disallowMatch.Success)
                 {
                     // Directives before any User-agent line, or after a blank line, belong to no
                     // group and are ignored.
@@ -95,7 +95,7 @@ namespace sSitemapEditor
                     {
                         foreach (string userAgent in currentUserAgent.Split(' '))
                         {
-                            disallowNameValue.Add(userAgent, DisAllowMatch.Value);
+                            disallowNameValue.Add(userAgent, disallowMatch.Value);
                         }
                     }
                     continue;
@@ -108,14 +108,14 @@ namespace sSitemapEditor
                     continue;
                 }
 
-                Match AllowMatch = Regex.Match(line, @"(?<=^\s*Allow\s*:\s*)/\S*", RegexOptions.IgnoreCase);
-                if (AllowMatch.Success)
+                Match allowMatch = Regex.Match(line, @"(?<=^\s*Allow\s*:\s*)/\S*", RegexOptions.IgnoreCase);
+                if (allowMatch.Success)
                 {
                     if (currentUserAgent.Length > 0)
                     {
                         foreach (string userAgent in currentUserAgent.Split(' '))
                         {
-                            allowNameValue.Add(userAgent, AllowMatch.Value);
+                            allowNameValue.Add(userAgent, allowMatch.Value);
                         }
                     }
                     continue;

@@ -292,7 +292,7 @@ namespace Mono.WebKit
         public IElement AppendChild(IElement child) { throw new NotSupportedException(); }
         public void Blur() { throw new NotSupportedException(); }
         public void Focus() { throw new NotSupportedException(); }
-        public IElementCollection GetElementsByTagName(string id) { throw new NotSupportedException(); }
+        public IElementCollection GetElementsByTagName(string tag) { throw new NotSupportedException(); }
         public void ScrollIntoView(bool alignWithTop) { throw new NotSupportedException(); }
         public void SetAttribute(string name, string value) { throw new NotSupportedException(); }
     }
